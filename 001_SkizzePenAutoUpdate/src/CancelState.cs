@@ -1,0 +1,20 @@
+namespace SkizzePenAutoUpdate
+{
+    /// <summary>
+    /// 取消状态
+    /// </summary>
+    public sealed class CancelState : IState
+    {
+        public UpdateStatus State
+        {
+            get
+            {
+                return UpdateStatus.Cancel;
+            }
+        }
+
+        public void Handle(Context context)
+        {
+        }
+    }
+}

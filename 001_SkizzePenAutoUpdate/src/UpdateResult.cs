@@ -1,0 +1,33 @@
+namespace SkizzePenAutoUpdate
+{
+    /// <summary>
+    /// 更新结果
+    /// </summary>
+    public enum UpdateResult
+    {
+        /// <summary>
+        /// 未开始
+        /// </summary>
+        None = 0,
+
+        /// <summary>
+        /// 成功
+        /// </summary>
+        Success = 1,
+
+        /// <summary>
+        /// 失败
+        /// </summary>
+        Failed = -1,
+
+        /// <summary>
+        /// 网络连接断开
+        /// </summary>
+        DownloadFileFailed = -2,
+
+        /// <summary>
+        /// 用户取消
+        /// </summary>
+        UserCancel = -3
+    }
+}
