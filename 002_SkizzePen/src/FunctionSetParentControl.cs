@@ -58,7 +58,7 @@ namespace SkizzePen
             {
                 TimerCount++;
                 // A missing frame file makes Image.FromFile throw inside the tick.
-                picLoop.BackgroundImage = Image.FromFile(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), @"Images\Red\" + TimerCount + ".png"));
+                picLoop.BackgroundImage = Image.FromFile(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Images", "Red", TimerCount + ".png"));
                 if (TimerCount >= 15)
                     TimerCount = 0;
             }

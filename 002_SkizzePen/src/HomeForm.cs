@@ -465,15 +465,15 @@ namespace SkizzePen
                 {
                     // keys must hold at least two entries, because both indexes are read. A pair
                     // matching none of the three combinations posts nothing.
-                    if (keys[0] == HIDKeys.LeftAlt && keys[1] == HIDKeys.PageDown)
+                    if (keys[0] == HIDKeys.KEY_LEFT_ALT && keys[1] == HIDKeys.KEY_PAGE_DOWN)
                     {
                         CustomMessage.PostMessage(windowHanlde, 0x402, IntPtr.Zero, IntPtr.Zero);
                     }
-                    else if (keys[0] == HIDKeys.LeftAlt && keys[1] == HIDKeys.PageUp)
+                    else if (keys[0] == HIDKeys.KEY_LEFT_ALT && keys[1] == HIDKeys.KEY_PAGE_UP)
                     {
                         CustomMessage.PostMessage(windowHanlde, 0x401, IntPtr.Zero, IntPtr.Zero);
                     }
-                    else if (keys[0] == HIDKeys.LeftGui && keys[1] == HIDKeys.Equal)
+                    else if (keys[0] == HIDKeys.KEY_LEFT_GUI && keys[1] == HIDKeys.KEY_EQUAL)
                     {
                         CustomMessage.PostMessage(windowHanlde, 0x047F, IntPtr.Zero, IntPtr.Zero);
                     }

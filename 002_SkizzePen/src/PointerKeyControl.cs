@@ -495,9 +495,9 @@ namespace SkizzePen
             GraphicsPath gp = new GraphicsPath(FillMode.Alternate);
             Rectangle rect = new Rectangle(spotlight.Width / 2 - size / 2, spotlight.Height / 2 - size / 2, size, size);
             gp.AddEllipse(rect);
-            // A new Region covers everything. Excluding the ellipse leaves the translucent black
+            // The Region covers the whole button. Excluding the ellipse leaves the translucent black
             // overlay with a clear circle at its centre, which forms the lit spot.
-            Region region = new Region();
+            Region region = new Region(spotlight.ClientRectangle);
             region.Exclude(gp);
             spotlight.Region = region;
         }

@@ -1,15 +1,9 @@
-using Gardenor.Skizze.SkizzePenSDK.PenObject;
 using System;
 using System.Windows.Forms;
 using SkizzePen.Properties;
 using System.IO;
-using Gardenor.Skizze.Sdk;
 using Gardenor.Skizze.CommonComponent;
 using System.Drawing;
-using Gardenor.Skizze.SkizzePenSDK;
-using Gardenor.Skizze.Sdk.Model;
-using Gardenor.Skizze.Sdk.Shape;
-using Gardenor.Skizze.CommonComponent.Log;
 
 namespace SkizzePen.StockMenuFactory
 {

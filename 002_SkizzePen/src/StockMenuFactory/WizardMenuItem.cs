@@ -1,4 +1,3 @@
-using Gardenor.Skizze.SkizzePenSDK;
 using System;
 using System.Diagnostics;
 using System.IO;

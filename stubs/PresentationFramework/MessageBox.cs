@@ -1,0 +1,38 @@
+// Stand-in for WPF's message box under Mono: prints the message and answers OK.
+namespace System.Windows
+{
+    public enum MessageBoxButton
+    {
+        OK = 0,
+        OKCancel = 1,
+        YesNoCancel = 3,
+        YesNo = 4
+    }
+
+    public enum MessageBoxImage
+    {
+        None = 0,
+        Hand = 16,
+        Question = 32,
+        Exclamation = 48,
+        Information = 64
+    }
+
+    public enum MessageBoxResult
+    {
+        None = 0,
+        OK = 1,
+        Cancel = 2,
+        Yes = 6,
+        No = 7
+    }
+
+    public static class MessageBox
+    {
+        public static MessageBoxResult Show(string messageBoxText, string caption, MessageBoxButton button, MessageBoxImage icon)
+        {
+            Console.WriteLine($"MessageBox {caption}: {messageBoxText}");
+            return MessageBoxResult.OK;
+        }
+    }
+}
