@@ -629,6 +629,9 @@ namespace SkizzePen
         {
             if (disposing && (components != null))
             {
+                // The tray icon is hidden first: under Mono an icon still shown is removed again by
+                // its finalizer, which fails once the display is closed.
+                skizzePenIcon.Visible = false;
                 components.Dispose();
             }
             base.Dispose(disposing);

@@ -49,7 +49,7 @@ namespace SKizzePenSDKInvoke
             {
                 if (!IsWatched(pen))
                 {
-                    Disconnect(pen.Address);
+                    Unwatch(pen.Address);
                 }
             }
         }
@@ -84,7 +84,6 @@ namespace SKizzePenSDKInvoke
             }
             if (words[0] == "disconnect")
             {
-                PresentPens.Remove(address);
                 Disconnect(address);
                 return;
             }
@@ -144,7 +143,16 @@ namespace SKizzePenSDKInvoke
             }
         }
 
+        /// <summary>
+        /// The pen is switched off or out of reach.
+        /// </summary>
         internal static void Disconnect(ulong address)
+        {
+            PresentPens.Remove(address);
+            Unwatch(address);
+        }
+
+        private static void Unwatch(ulong address)
         {
             if (SkizzePenDictonary.Pens.Remove(address))
             {

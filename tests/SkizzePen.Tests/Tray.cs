@@ -10,11 +10,24 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
+using Xunit.Abstractions;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+[assembly: TestCollectionOrderer("SkizzePen.Tests.ExitLast", "SkizzePen.Tests")]
 
 namespace SkizzePen.Tests
 {
+    /// <summary>
+    /// Runs the test collections with "Exit" in their name last, as the program ends there.
+    /// </summary>
+    public class ExitLast : ITestCollectionOrderer
+    {
+        public IEnumerable<ITestCollection> OrderTestCollections(IEnumerable<ITestCollection> testCollections)
+        {
+            return testCollections.OrderBy(c => c.DisplayName.Contains("Exit"));
+        }
+    }
+
     /// <summary>
     /// Runs the tray program (Program.Main) on a thread of its own, answers its dialogs and starts
     /// the stand-in update server, as a user with the README's start command would.
@@ -43,10 +56,16 @@ namespace SkizzePen.Tests
 
         public static HomeForm Home { get; private set; }
 
+        /// <summary>
+        /// The registered sketch board, not running before, was started at load.
+        /// </summary>
+        public static bool InkPageStartedAtLoad { get; private set; }
+
         public static string Folder => AppDomain.CurrentDomain.BaseDirectory;
 
         /// <summary>
-        /// Starts the program once, with the stand-in sketch board registered and not running.
+        /// Starts the program once for all tests (the exit test runs last), with the stand-in
+        /// sketch board registered and not running.
         /// </summary>
         public static HomeForm Start()
         {
@@ -56,16 +75,17 @@ namespace SkizzePen.Tests
             }
             StartServer();
             RegisterInkPage();
-            // A program that ended leaves its form subscribed to the pen events.
-            PenEventNotifyManager.PenConnectionStatusChanged = null;
-            PenEventNotifyManager.PenButton = null;
-            PenEventNotifyManager.PenMotionKey = null;
-            PenEventNotifyManager.PenButtonContainKeysEvent = null;
-            PenEventNotifyManager.BatteryChanged = null;
-            PenEventNotifyManager.PenUpright = null;
-            PenEventNotifyManager.UserIdChanged = null;
-            Home = null;
-            thread = new Thread(() => typeof(Program).GetMethod("Main", Members).Invoke(null, null)) { IsBackground = true };
+            thread = new Thread(() =>
+            {
+                try
+                {
+                    typeof(Program).GetMethod("Main", Members).Invoke(null, null);
+                }
+                catch (TargetInvocationException e)
+                {
+                    Console.WriteLine(e.InnerException);
+                }
+            }) { IsBackground = true };
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
             Until(() => (Home = Application.OpenForms.OfType<HomeForm>().FirstOrDefault()) != null && Home.IsHandleCreated);
@@ -76,6 +96,8 @@ namespace SkizzePen.Tests
                 timer.Start();
             });
             Until(() => !Ui(() => Home.Visible));
+            Until(() => ProcessManager.IsStartedProcess("Gardenor.Skizze.InkPage"));
+            InkPageStartedAtLoad = true;
             return Home;
         }
 
@@ -156,14 +178,13 @@ namespace SkizzePen.Tests
         {
             if (server == null || server.HasExited)
             {
-                server = Process.Start(new ProcessStartInfo("python3", "-m http.server 8765 --bind 127.0.0.1")
+                server = Process.Start(new ProcessStartInfo("bash", "-c \"exec python3 -m http.server 8765 --bind 127.0.0.1 >/dev/null 2>&1\"")
                 {
                     WorkingDirectory = Path.Combine(Folder, "UpdateServer"),
-                    UseShellExecute = false,
-                    RedirectStandardError = true,
-                    RedirectStandardOutput = true
+                    UseShellExecute = false
                 });
                 AppDomain.CurrentDomain.DomainUnload += (sender, e) => StopServer();
+                AppDomain.CurrentDomain.ProcessExit += (sender, e) => StopServer();
                 Thread.Sleep(1000);
             }
         }
