@@ -98,6 +98,7 @@ namespace SkizzePen.Tests
             Until(() => !Ui(() => Home.Visible));
             Until(() => ProcessManager.IsStartedProcess("Gardenor.Skizze.InkPage"));
             InkPageStartedAtLoad = true;
+            StopInkPage();
             return Home;
         }
 
@@ -131,7 +132,12 @@ namespace SkizzePen.Tests
 
         public static object Call(object target, string name, params object[] args)
         {
-            return target.GetType().GetMethod(name, Members).Invoke(target, args);
+            Type type = target.GetType();
+            while (type.GetMethod(name, Members | BindingFlags.DeclaredOnly) == null)
+            {
+                type = type.BaseType;
+            }
+            return type.GetMethod(name, Members | BindingFlags.DeclaredOnly).Invoke(target, args);
         }
 
         /// <summary>
