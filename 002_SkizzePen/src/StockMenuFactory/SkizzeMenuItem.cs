@@ -20,7 +20,7 @@ namespace SkizzePen.StockMenuFactory
         /// <param name="name">菜单项名称</param>
         /// <param name="text">显示文字</param>
         /// <param name="image">图标</param>
-        public virtual ToolStripMenuItem Create(string name, string text, Image image = null)
+        public ToolStripMenuItem Create(string name, string text, Image image = null)
         {
             return new ToolStripMenuItem(text, image, Click) { Name = name };
         }
