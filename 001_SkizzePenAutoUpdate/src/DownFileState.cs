@@ -32,6 +32,10 @@ namespace SkizzePenAutoUpdate
                 case UpdateResult.UserCancel:
                     context.State = new CancelState();
                     break;
+
+                case UpdateResult.Failed:
+                    context.State = new UpdateFailedState();
+                    break;
             }
             context.Request();
         }

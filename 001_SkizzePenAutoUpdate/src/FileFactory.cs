@@ -65,7 +65,12 @@ namespace SkizzePenAutoUpdate
             {
                 HttpResponseMessage httpService = await HttpClientInstance.GetInstance().GetAsync(uri);
 
-                httpService.EnsureSuccessStatusCode();
+                // 服务器返回错误状态时网络正常，等待网络重连无用：更新失败
+                if (!httpService.IsSuccessStatusCode)
+                {
+                    MessageBox.Show(ConfigFactory.NetError, "Notice", MessageBoxButton.OK, MessageBoxImage.Hand);
+                    return UpdateResult.Failed;
+                }
 
                 // 获取流对象
                 var stream = await httpService.Content.ReadAsStreamAsync();
@@ -167,7 +172,7 @@ namespace SkizzePenAutoUpdate
                 return false;
             }
             File.Delete(file);
-            return false;
+            return true;
         }
 
         /// <summary>
@@ -210,7 +215,8 @@ namespace SkizzePenAutoUpdate
                     string fileName = Path.GetFileName(zipEntry.Name);
 
                     byte[] data = new byte[2048];
-                    using (FileStream fs = File.Create(targetPath))
+                    // 每个文件按其名称解压到目标文件所在的文件夹
+                    using (FileStream fs = File.Create(Path.Combine(Path.GetDirectoryName(targetPath), fileName)))
                     {
                         int size;
                         while ((size = zipInput.Read(data, 0, data.Length)) > 0)

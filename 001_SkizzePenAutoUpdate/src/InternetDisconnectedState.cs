@@ -13,6 +13,8 @@ namespace SkizzePenAutoUpdate
 
         private Timer timer;
 
+        private readonly object timerLock = new object();
+
         private Context context;
 
         public UpdateStatus State
@@ -26,17 +28,26 @@ namespace SkizzePenAutoUpdate
         public InternetDisconnectedState(Context context)
         {
             this.context = context;
-            timer = new Timer(new TimerCallback(Timer_Tick), null, 0, 100);
+            // 首次回调立即在线程池执行，等 timer 赋值后才能进入 Timer_Tick
+            lock (timerLock)
+            {
+                timer = new Timer(new TimerCallback(Timer_Tick), null, 0, 100);
+            }
         }
 
         private void Timer_Tick(object state)
         {
-            if (InternetGetConnectedState(0, 0))
+            // 回调可能并发执行，只有第一个检测到网络连接的回调重新下载
+            lock (timerLock)
             {
-                timer.Change(Timeout.Infinite, Timeout.Infinite);
-                timer.Dispose();
-                context.State = new DownFileState();
-                context.Request();
+                if (timer != null && InternetGetConnectedState(0, 0))
+                {
+                    timer.Change(Timeout.Infinite, Timeout.Infinite);
+                    timer.Dispose();
+                    timer = null;
+                    context.State = new DownFileState();
+                    context.Request();
+                }
             }
         }
 

@@ -48,72 +48,78 @@ namespace SkizzePenAutoUpdate
         /// <param name="state">状态</param>
         private void Timer_Tick(object state)
         {
-            stringBuilder.Clear();
-            stringBuilder.Append(status);
-            switch (context.UpdateState)
+            // 界面线程忙时时钟回调会重叠，共用的 stringBuilder 一次只给一个回调
+            lock (stringBuilder)
             {
-                case UpdateStatus.NoStart:
-                    stringBuilder.Append(FindResourceValue("Compare"));
-                    break;
+                stringBuilder.Clear();
+                stringBuilder.Append(status);
+                switch (context.UpdateState)
+                {
+                    case UpdateStatus.NoStart:
+                        stringBuilder.Append(FindResourceValue("Compare"));
+                        break;
 
-                case UpdateStatus.DownFile:
-                    stringBuilder.Append(FindResourceValue("Download"));
-                    break;
+                    case UpdateStatus.DownFile:
+                        stringBuilder.Append(FindResourceValue("Download"));
+                        break;
 
-                case UpdateStatus.Unintalling:
-                    stringBuilder.Append(FindResourceValue("Delete"));
-                    break;
+                    case UpdateStatus.Unintalling:
+                        stringBuilder.Append(FindResourceValue("Delete"));
+                        break;
 
-                case UpdateStatus.Uninstalled:
-                    stringBuilder.Append(FindResourceValue("DeleteComplete"));
-                    break;
+                    case UpdateStatus.Uninstalled:
+                        stringBuilder.Append(FindResourceValue("DeleteComplete"));
+                        break;
 
-                case UpdateStatus.Installing:
-                    stringBuilder.Append(FindResourceValue("Installing"));
-                    isStartSetup = true;
+                    case UpdateStatus.Installing:
+                        stringBuilder.Append(FindResourceValue("Installing"));
+                        isStartSetup = true;
+                        timer.Dispose();
 
-                    this.Dispatcher.Invoke(Close);
-                    break;
+                        this.Dispatcher.Invoke(Close);
+                        break;
 
-                case UpdateStatus.Cancel:
-                    isStartSetup = true;
-                    timer.Dispose();
+                    case UpdateStatus.UpdateFailed:
+                    case UpdateStatus.Cancel:
+                        isStartSetup = true;
+                        timer.Dispose();
 
-                    this.Dispatcher.Invoke(Close);
-                    break;
+                        this.Dispatcher.Invoke(Close);
+                        break;
 
-                case UpdateStatus.Disconnected:
-                    stringBuilder.Append(FindResourceValue("InternetDisconnected"));
-                    isStartSetup = true;
-                    break;
+                    case UpdateStatus.Disconnected:
+                        stringBuilder.Append(FindResourceValue("InternetDisconnected"));
+                        isStartSetup = true;
+                        break;
 
-                case UpdateStatus.DownFileFailed:
-                    break;
+                    case UpdateStatus.DownFileFailed:
+                        break;
 
-                case UpdateStatus.DownFileComplete:
-                    break;
+                    case UpdateStatus.DownFileComplete:
+                        break;
 
-                case UpdateStatus.UnintallFailed:
-                    break;
+                    case UpdateStatus.UnintallFailed:
+                        break;
+                }
+
+                this.Dispatcher.Invoke(() =>
+                {
+                    StatusLabel.Content = stringBuilder.ToString();
+                    if (context.UpdateState == UpdateStatus.Disconnected)
+                    {
+                        return;
+                    }
+
+                    if (UpdateProcessBar.Value <= 60)
+                    {
+                        UpdateProcessBar.Value += 5;
+                    }
+                    else
+                    {
+                        UpdateProcessBar.Value = 10;
+                    }
+                });
             }
-
-            this.Dispatcher.Invoke(() =>
-            {
-                StatusLabel.Content = stringBuilder.ToString();
-                if (context.UpdateState == UpdateStatus.Disconnected)
-                {
-                    return;
-                }
-
-                if (UpdateProcessBar.Value <= 60)
-                {
-                    UpdateProcessBar.Value += 5;
-                }
-                else
-                {
-                    UpdateProcessBar.Value = 10;
-                }
-            });
         }
 
         /// <summary>

@@ -37,10 +37,11 @@ namespace SkizzePen
         public void ShowIndexControl()
         {
             //初始化有指示符虚拟界面
-            if (virtualParentControl == null || virtualParentControl.IsDisposed)
+            if (!(virtualParentControl is IndexParentControl) || virtualParentControl.IsDisposed)
             {
-                // The index panel is made only when none is held or it has been disposed;
-                // otherwise the held one is shown again.
+                // A key panel shown is closed first. The index panel is made when none is held or
+                // it has been disposed; otherwise the held one is shown again.
+                RemoveControl();
                 virtualParentControl = new IndexParentControl();
             }
 

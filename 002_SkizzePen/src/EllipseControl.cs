@@ -15,7 +15,11 @@ namespace SkizzePen
             // The region is rebuilt on each paint, so it follows later size changes and clips the
             // button to an ellipse.
             path.AddEllipse(0, 0, Width, Height);
+            // The path and the region replaced are disposed, so repaints hold no graphics objects.
+            Region region = Region;
             Region = new Region(path);
+            region?.Dispose();
+            path.Dispose();
             base.OnPaint(pevent);
         }
     }

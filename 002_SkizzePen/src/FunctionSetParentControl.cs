@@ -57,8 +57,11 @@ namespace SkizzePen
             if(this.Visible)
             {
                 TimerCount++;
-                // A missing frame file makes Image.FromFile throw inside the tick.
+                // A missing frame file makes Image.FromFile throw inside the tick. The frame
+                // replaced is disposed, so the ticks hold no images or files.
+                Image frame = picLoop.BackgroundImage;
                 picLoop.BackgroundImage = Image.FromFile(Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "Images", "Red", TimerCount + ".png"));
+                frame?.Dispose();
                 if (TimerCount >= 15)
                     TimerCount = 0;
             }

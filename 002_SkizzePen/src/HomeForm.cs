@@ -59,13 +59,13 @@ namespace SkizzePen
             PenEventNotifyManager.UserIdChanged += PenEventNotifyManager_UserIdChanged;
 
             EnableBleMenuItem.EnabledBLE += EnableBleMenuItem_EnabledBLE;
-            // Handlers are attached before the SDK starts watching, so events raised right after
-            // start reach this form.
-            AppStart(ConfigurationMansger.EnabledBLE);
-
 
             penFactor = new SkizzePenManager(panelParent);
             stockMenuFactory = new StockMenuStripManager(stockMenu);
+
+            // Handlers and the managers they use are set up before the SDK starts watching, so
+            // events raised right after start reach this form.
+            AppStart(ConfigurationMansger.EnabledBLE);
         }
 
         private void PenEventNotifyManager_UserIdChanged(Gardenor.Skizze.SkizzePen skizzePen, UserIdChangedEvnetArgs args)
@@ -389,14 +389,16 @@ namespace SkizzePen
                 if (messageBoxResult == DialogResult.Yes)
                 {
                     // Files are backed up before the updater starts. If the updater cannot be
-                    // launched, the Win32Exception is dropped and nothing else happens.
+                    // launched, the user is told why.
                     updateFactor.BackupsFile();
                     try
                     {
                         System.Diagnostics.Process.Start(System.IO.Path.Combine(FilePath.TemporaryPath, "SkizzePenAutoUpdate.exe"));
                     }
-                    catch (Win32Exception)
-                    { }
+                    catch (Win32Exception e)
+                    {
+                        MessageBox.Show(e.Message, Resource.Hint, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
                 }
             }
         }

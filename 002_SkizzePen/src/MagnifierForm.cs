@@ -48,10 +48,9 @@ namespace SkizzePen
             Size = FormSize;          
             //设置窗体位置
             Location = FormLocation;
-            // Both bitmaps are sized once here from the form and the designer box size.
+            // Both bitmaps are first sized here from the form and the designer box size.
             originBitmap = new Bitmap(Width, Height);
-            // This bitmap keeps the designer box size even after DrawEllipseControl resizes the
-            // box.
+            // DrawEllipseControl sizes this bitmap again to half the box whenever it resizes the box.
             magnifierBitmap = new Bitmap(picMagnifeir.Width / ZoomRate, picMagnifeir.Height / ZoomRate);
         }
 
@@ -187,6 +186,7 @@ namespace SkizzePen
             e.Graphics.CompositingQuality = CompositingQuality.HighQuality;
             //绘制椭圆
             e.Graphics.DrawEllipse(pen, MagnifierOuterSize / 2, MagnifierOuterSize / 2, picMagnifeir.Width - MagnifierOuterSize, picMagnifeir.Height - MagnifierOuterSize);
+            pen.Dispose();
         }
 
         /// <summary>
@@ -222,11 +222,11 @@ namespace SkizzePen
             using (Graphics g = Graphics.FromImage(magnifierBitmap))
             {
                 // The source rectangle starts a quarter box width left and up of the pointer,
-                // which centres it for a 2x zoom with the designer box size.
+                // which centres it for a 2x zoom.
                 g.DrawImage(originBitmap, 0, 0,
                     new Rectangle(
-                    pt.X - picMagnifeir.Width / 8,
-                    pt.Y - picMagnifeir.Height / 8,
+                    pt.X - picMagnifeir.Width / 4,
+                    pt.Y - picMagnifeir.Height / 4,
                     magnifierBitmap.Width, magnifierBitmap.Height), GraphicsUnit.Pixel);
             }
             // The same bitmap object is reassigned each tick; the box stretches it to fill.
@@ -245,8 +245,16 @@ namespace SkizzePen
             using (GraphicsPath path = new GraphicsPath())
             {
                 path.AddEllipse(0, 0, picMagnifeir.Width, picMagnifeir.Height);
+                Region region = picMagnifeir.Region;
                 picMagnifeir.Region = new Region(path);
+                region?.Dispose();
             }
+            // The sampled area is half the box, so the view stays a 2x zoom at every size. The new
+            // bitmap is drawn and shown before the old one is disposed.
+            Bitmap bitmap = magnifierBitmap;
+            magnifierBitmap = new Bitmap(picMagnifeir.Width / ZoomRate, picMagnifeir.Height / ZoomRate);
+            UpdateMagnifier();
+            bitmap.Dispose();
         }
 
         /// <summary>

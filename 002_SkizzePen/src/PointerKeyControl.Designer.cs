@@ -154,7 +154,7 @@ namespace SkizzePen
             // 
             resources.ApplyResources(this.picMagnifier, "picMagnifier");
             this.picMagnifier.BackColor = System.Drawing.Color.Transparent;
-            this.picMagnifier.BackgroundImage = global::SkizzePen.Properties.Resources.Spotlight;
+            this.picMagnifier.BackgroundImage = global::SkizzePen.Properties.Resources.Magnifier;
             this.picMagnifier.Name = "picMagnifier";
             this.picMagnifier.TabStop = false;
             // 
@@ -162,7 +162,7 @@ namespace SkizzePen
             // 
             resources.ApplyResources(this.picSpotlight, "picSpotlight");
             this.picSpotlight.BackColor = System.Drawing.Color.Transparent;
-            this.picSpotlight.BackgroundImage = global::SkizzePen.Properties.Resources.Magnifier;
+            this.picSpotlight.BackgroundImage = global::SkizzePen.Properties.Resources.Spotlight;
             this.picSpotlight.Name = "picSpotlight";
             this.picSpotlight.TabStop = false;
             // 

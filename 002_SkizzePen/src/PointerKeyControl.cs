@@ -95,10 +95,11 @@ namespace SkizzePen
 
                 //钢笔对象保存相关配置，用于在服务类直接调用
                 Gardenor.Skizze.SkizzePen pen = SkizzePenDictonary.GetSkizzePen(bluetoothAddress);
-                if (pen == null)
-                    return;
-                // Level 11..21 becomes a factor of 1.2..2.2; level 16 gives 1.7.
-                pen.MouseMoveCoefficient = (mouseSpeedCoefficient + 1) / 10.0f;
+                if (pen != null)
+                {
+                    // Level 11..21 becomes a factor of 1.2..2.2; level 16 gives 1.7.
+                    pen.MouseMoveCoefficient = (mouseSpeedCoefficient + 1) / 10.0f;
+                }
             }
             Dispose();
         }
@@ -499,7 +500,11 @@ namespace SkizzePen
             // overlay with a clear circle at its centre, which forms the lit spot.
             Region region = new Region(spotlight.ClientRectangle);
             region.Exclude(gp);
+            gp.Dispose();
+            // The region replaced is let go, so dragging the slider holds no more graphics handles.
+            Region oldRegion = spotlight.Region;
             spotlight.Region = region;
+            oldRegion?.Dispose();
         }
 
         /// <summary>
@@ -597,10 +602,10 @@ namespace SkizzePen
         private void GetMouseMoveCoefficient()
         {
             //初始化操作小圆点
-            float size = SkizzePenDictonary.GetSkizzePen(bluetoothAddress).MouseMoveCoefficient;
-            // A stored factor must lie strictly between 1.1 and 2.2. Anything else, including 0,
-            // starts at 1.7.
-            if (size <= 1.1 || size >= 2.2)
+            float size = SkizzePenDictonary.GetSkizzePen(bluetoothAddress)?.MouseMoveCoefficient ?? 0;
+            // A stored factor must lie above 1.1 and up to 2.2, the top that CloseControl stores.
+            // Anything else, including 0 or no pen, starts at 1.7.
+            if (size <= 1.1 || size > 2.2f)
                 size = 1.7f;
             // This is the inverse of the save in CloseControl: a factor of 1.7 gives level 16. The
             // fill of (1.7-1.2)*width then puts the slider at half the bar, where SetSkyMouseValue

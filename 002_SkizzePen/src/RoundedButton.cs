@@ -59,8 +59,11 @@ namespace SkizzePen
             // The rectangle is one pixel short on the right and on the bottom so the path edge is
             // not clipped by the control bounds.
             Brush brush = new SolidBrush(BackgroundColor); 
-            // The brush and the path are created on every paint and not disposed here.
-            g.FillPath(brush, GetRoundedRectPath(myRectangle, Radius));
+            // The brush and the path are created on every paint and disposed after the fill.
+            GraphicsPath path = GetRoundedRectPath(myRectangle, Radius);
+            g.FillPath(brush, path);
+            path.Dispose();
+            brush.Dispose();
             //设置文字 
             DrawText(myRectangle, g, ForeColor);
         }
@@ -79,6 +82,7 @@ namespace SkizzePen
             SolidBrush brush = new SolidBrush(color);
             RectangleF rect = GetTextRect(rectangle, g);
             g.DrawString(Text, Font, brush, rect);
+            brush.Dispose();
         }
 
 

@@ -19,8 +19,11 @@ namespace SkizzePen
         {
             //找到需要监听句柄所在的进程标题
             IntPtr pt = CustomMessage.FindWindow(null, "Gardenor.InkPage");
-            // If no window has that title, FindWindow gives a zero handle and the message is still
-            // posted with it.
+            // If no window has that title, FindWindow gives a zero handle and nothing is posted.
+            if (pt == IntPtr.Zero)
+            {
+                return;
+            }
             PostMessage(pt, msg);
         }
 

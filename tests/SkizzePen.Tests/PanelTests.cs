@@ -42,6 +42,11 @@ namespace SkizzePen.Tests
                 Assert.Equal(Resource.IndexHint, Tray.Get<Label>(index, "lExplain").Text);
                 Assert.Equal(14, Tray.Get<Label>(index, "lTitle").Font.Size);
                 Assert.Equal(9, Tray.Get<Label>(index, "lExplain").Font.Size);
+
+                Tray.Pen("button 5001 PageUpKey SingleClick");
+                Assert.IsType<PageUpKeyControl>(Panel());
+                Tray.Click(Resource.Setting, "Panel5001(HIDDevice)");
+                Assert.IsType<IndexParentControl>(Panel());
             }
             finally
             {
@@ -133,6 +138,18 @@ namespace SkizzePen.Tests
                 Assert.Equal(180, Tray.Get<Label>(panel, "lLaserPenForword").Width);
                 Assert.Equal(100, Tray.Get<int>(panel, "magnifierColorPointX"));
                 Assert.Equal(20, Tray.Get<int>(panel, "mouseSpeedCoefficient"));
+
+                Tray.Ui(() => Tray.Call(panel, "MouseSpeedBar_MouseClick", null, LeftAt(208)));
+                Tray.Pen("button 5301 PageUpKey SingleClick");
+                Tray.Pen("motion 5301 SingleClick");
+                Assert.Equal(21, Tray.Get<int>(Panel(), "mouseSpeedCoefficient"));
+
+                Tray.Ui(() =>
+                {
+                    var noPen = new PointerKeyControl(0);
+                    noPen.InitControl();
+                    noPen.CloseControl();
+                });
             }
             finally
             {
@@ -148,6 +165,7 @@ namespace SkizzePen.Tests
             {
                 Tray.Pen("button 5401 ShortcutKey SingleClick");
                 Control panel = Panel();
+                Image shown = Tray.Ui(() => Tray.Get<Button>(panel, "picLoop").BackgroundImage);
                 var frames = new System.Collections.Generic.HashSet<int>();
                 var watch = System.Diagnostics.Stopwatch.StartNew();
                 while (watch.ElapsedMilliseconds < 2500)
@@ -157,6 +175,7 @@ namespace SkizzePen.Tests
                 }
                 Assert.Contains(0, frames);
                 Assert.Contains(14, frames);
+                Assert.Throws<ArgumentException>(() => shown.Width);
                 Assert.DoesNotContain(Application.OpenForms.Cast<Form>(), f => f is ThreadExceptionDialog);
             }
             finally

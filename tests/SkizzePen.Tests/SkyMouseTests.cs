@@ -55,6 +55,12 @@ namespace SkizzePen.Tests
                         Assert.Equal(178, Tray.Get<int>(Effect(form), "coverAlpha"));
                         Assert.Equal((int)(0.3f * Screen.PrimaryScreen.Bounds.Height), Tray.Get<int>(Effect(form), "spotlightDiameter"));
                     }
+                    if (mode == SkyMouseTypes.Magnifier)
+                    {
+                        PictureBox box = Tray.Get<PictureBox>(Effect(form), "picMagnifeir");
+                        Assert.Equal(Tray.Ui(() => box.Width / 2), Tray.Ui(() => box.BackgroundImage.Width));
+                        Assert.Equal(Tray.Ui(() => box.Height / 2), Tray.Ui(() => box.BackgroundImage.Height));
+                    }
                     if (mode == SkyMouseTypes.LaserRedDot)
                     {
                         Assert.Equal(Color.FromArgb(0, 0, 255), Tray.Ui(() => Effect(form).BackColor));

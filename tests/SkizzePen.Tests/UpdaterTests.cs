@@ -53,6 +53,27 @@ namespace SkizzePen.Tests
             Assert.Equal(UpdateResult.Success, await new UpdateFactory().DownSetupPackage());
 
             Assert.StartsWith("#!/bin/sh", File.ReadAllText(FilePath.SetupPackageFilePath));
+            Assert.StartsWith("Stand-in release notes", File.ReadAllText(Path.Combine(FilePath.DesktopPath, "ReadMe.txt")));
+        }
+
+        [Fact]
+        public async Task PackageNotFound_FailsTheUpdateWithoutWaitingForTheNetwork()
+        {
+            string package = Path.Combine(Tray.Folder, "UpdateServer", "SkizzePenSetup.zip");
+            File.Move(package, package + ".away");
+            try
+            {
+                Assert.Equal(UpdateResult.Failed, await new UpdateFactory().DownSetupPackage());
+
+                File.Delete(FilePath.SetupPackageFilePath);
+                var context = new Context();
+                context.Request();
+                Tray.Until(() => context.UpdateState == UpdateStatus.UpdateFailed);
+            }
+            finally
+            {
+                File.Move(package + ".away", package);
+            }
         }
 
         [Fact]
