@@ -173,14 +173,14 @@ namespace SkizzePen
                     // the button was unchecked. If it was already checked, no event fires, so the
                     // defaults are also stored straight into data.
                     rbSketchBoard.Checked = true;
-                    userPreference.ShortcutKeySingleClick.data[0] = 8;
-                    userPreference.ShortcutKeySingleClick.data[1] = 111;
+                    userPreference.ShortcutKeySingleClick.data[0] = (byte)HIDKeys.KEY_LEFT_GUI;
+                    userPreference.ShortcutKeySingleClick.data[1] = (byte)HIDKeys.KEY_F20;
                 }
                 else
                 {
                     rbScreenShot.Checked = true;
-                    userPreference.ShortcutKeyDoubleClick.data[0] = 8;
-                    userPreference.ShortcutKeyDoubleClick.data[1] =110;
+                    userPreference.ShortcutKeyDoubleClick.data[0] = (byte)HIDKeys.KEY_LEFT_GUI;
+                    userPreference.ShortcutKeyDoubleClick.data[1] = (byte)HIDKeys.KEY_F19;
                 }
             }
             else
@@ -188,27 +188,27 @@ namespace SkizzePen
                 // Each byte pair here has to stay in step with the HIDKeys pair its button's
                 // handler writes. Any unlisted pair shows as sketch board without changing the
                 // stored data.
-                if (data[0] == 8 && data[1] == 111)
+                if (data[0] == (byte)HIDKeys.KEY_LEFT_GUI && data[1] == (byte)HIDKeys.KEY_F20)
                 {
                     rbSketchBoard.Checked = true;
                 }
-                else if (data[0] == 8 && data[1] == 110)
+                else if (data[0] == (byte)HIDKeys.KEY_LEFT_GUI && data[1] == (byte)HIDKeys.KEY_F19)
                 {
                     rbScreenShot.Checked = true;
                 }
-                else if (data[0] == 8 && data[1] == 7)
+                else if (data[0] == (byte)HIDKeys.KEY_LEFT_GUI && data[1] == (byte)HIDKeys.KEY_D)
                 {
                     rbBackDesktop.Checked = true;
                 }
-                else if (data[0] == 4 && data[1] == 61)
+                else if (data[0] == (byte)HIDKeys.KEY_LEFT_ALT && data[1] == (byte)HIDKeys.KEY_F4)
                 {
                     rbExitForm.Checked = true;
                 }
-                else if (data[0] == 4 && data[1] == 41)
+                else if (data[0] == (byte)HIDKeys.KEY_LEFT_ALT && data[1] == (byte)HIDKeys.KEY_ESCAPE)
                 {
                     rbHome.Checked = true;
                 }
-                else if (data[0] == 0 && data[1] == 41)
+                else if (data[0] == (byte)HIDKeys.KEY_NONE && data[1] == (byte)HIDKeys.KEY_ESCAPE)
                 {
                     rbPrevious.Checked = true;
                 }
