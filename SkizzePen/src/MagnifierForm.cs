@@ -96,7 +96,7 @@ namespace SkizzePen
                 magnifierSettting.Reserve = 255;
             }
             //RGB色彩
-            picMagnifeir.BackColor = Color.FromArgb((int)magnifierSettting.R, (int)magnifierSettting.G, (int)magnifierSettting.B);
+            picMagnifeir.BackColor = Color.FromArgb(magnifierSettting.R, magnifierSettting.G, magnifierSettting.B);
 
             //初始化放大背景图
             CopyFromScreen();

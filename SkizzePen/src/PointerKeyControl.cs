@@ -650,8 +650,8 @@ namespace SkizzePen
         private void GetMagnifierData()
         {
             //初始化操作小圆点
-            magnifierColorPointX =(int)(ColorFactory.ParseColor(Color.FromArgb((int)mouseButtonSetting.MagnifierSetting.R,
-                (int)mouseButtonSetting.MagnifierSetting.G, (int)mouseButtonSetting.MagnifierSetting.B)) * MagColorBar.Width);
+            magnifierColorPointX =(int)(ColorFactory.ParseColor(Color.FromArgb(mouseButtonSetting.MagnifierSetting.R,
+                mouseButtonSetting.MagnifierSetting.G, mouseButtonSetting.MagnifierSetting.B)) * MagColorBar.Width);
             int size = mouseButtonSetting.MagnifierSetting.Size;
             //获取的数据为默认数据 
             if (size > skyMousePrecent + 4 * LaserPenSizeLevel || size < skyMousePrecent)
@@ -669,8 +669,8 @@ namespace SkizzePen
         private void GetLaserPenData()
         {
             //初始化操作小圆点
-            laserPenColorPointX = (int)(ColorFactory.ParseColor(Color.FromArgb((int)mouseButtonSetting.LaserPenSetting.R,
-                (int)mouseButtonSetting.LaserPenSetting.G, (int)mouseButtonSetting.LaserPenSetting.B)) * LaserPenColorBar.Width);
+            laserPenColorPointX = (int)(ColorFactory.ParseColor(Color.FromArgb(mouseButtonSetting.LaserPenSetting.R,
+                mouseButtonSetting.LaserPenSetting.G, mouseButtonSetting.LaserPenSetting.B)) * LaserPenColorBar.Width);
 
             int size = mouseButtonSetting.LaserPenSetting.Size;
             //获取的数据为默认数据 
