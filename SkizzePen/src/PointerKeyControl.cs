@@ -298,8 +298,7 @@ namespace SkizzePen
         {
             // The cursor is read in screen coordinates and mapped to this control, because e.X is
             // relative to the slider being dragged and shifts as that slider moves.
-            Point mouse = new Point(Cursor.Position.X, Cursor.Position.Y);
-            mouse = PointToClient(mouse);
+            Point mouse = PointToClient(Cursor.Position);
             Control con = sender as Control;
             // Centres the slider on the cursor horizontally; its Y never changes.
             Point p = new Point(mouse.X - con.Width / 2, slider.Location.Y);
@@ -367,8 +366,7 @@ namespace SkizzePen
         {
             if (e.Button == MouseButtons.Left)
             {
-                Point mouse = new Point(Cursor.Position.X, Cursor.Position.Y);
-                mouse = PointToClient(mouse);
+                Point mouse = PointToClient(Cursor.Position);
                 Control con = sender as Control;
                 Point p = new Point(mouse.X - con.Width / 2, slider.Location.Y);
                 Point p2 = new Point(p.X - bar.Location.X, p.Y - slider.Location.Y);
@@ -438,8 +436,8 @@ namespace SkizzePen
             picLaserPen.Controls.Add(laserPen);
             // The diameter is size/20 of the preview height (SkyMouseLevel*4 = 20), so the top
             // level 10 fills half of it: 10/20*100 = 50 px in a 100 px picture.
-            int temp = (int) (size / (SkyMouseLevel*4.0f) * picLaserPen.Height);
-            laserPen.Size = new Size(temp,temp);
+            int diameter = (int) (size / (SkyMouseLevel*4.0f) * picLaserPen.Height);
+            laserPen.Size = new Size(diameter,diameter);
             laserPen.Location = new Point(picLaserPen.Width / 2 - laserPen.Width / 2,
                 picLaserPen.Height / 2 - laserPen.Height / 2);
 

@@ -43,12 +43,8 @@ namespace SkizzePen
                 Size size = new Size();
                 if(screens.Length>1)
                 {
-                    int height1 = screens[0].Bounds.Height;
-                    int height2 = screens[1].Bounds.Height;
-                    int width = screens[0].Bounds.Width + screens[1].Bounds.Width;
-                    int height = height1 + height2;
-                    size.Width = width;
-                    size.Height = height;
+                    size.Width = screens[0].Bounds.Width + screens[1].Bounds.Width;
+                    size.Height = screens[0].Bounds.Height + screens[1].Bounds.Height;
                 }
                 else
                 {

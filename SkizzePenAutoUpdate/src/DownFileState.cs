@@ -17,8 +17,7 @@ namespace SkizzePenAutoUpdate
 
         public async void Handle(Context context)
         {
-            UpdateResult result = UpdateResult.None;
-            result = await context.DownSetupPackage();
+            UpdateResult result = await context.DownSetupPackage();
             switch (result)
             {
                 case UpdateResult.Success:
