@@ -154,33 +154,33 @@ namespace SkizzePenAutoUpdate
                 throw new ArgumentException("Invalid Argument!");
             }
 
-            int arg1;
-            if (!int.TryParse(versions[0], out arg1))
+            int major;
+            if (!int.TryParse(versions[0], out major))
             {
-                arg1 = 0;
+                major = 0;
             }
-            int arg2;
-            if (!int.TryParse(versions[1], out arg2))
+            int minor;
+            if (!int.TryParse(versions[1], out minor))
             {
-                arg2 = 0;
+                minor = 0;
             }
-            int arg3;
-            if (!int.TryParse(versions[2], out arg3))
+            int build;
+            if (!int.TryParse(versions[2], out build))
             {
-                arg3 = 0;
+                build = 0;
             }
-            int arg4;
-            if (!int.TryParse(versions[3], out arg4))
+            int revise;
+            if (!int.TryParse(versions[3], out revise))
             {
-                arg4 = 0;
+                revise = 0;
             }
 
             return new Version
             {
-                Major = arg1,
-                Minor = arg2,
-                Build = arg3,
-                Revise = arg4
+                Major = major,
+                Minor = minor,
+                Build = build,
+                Revise = revise
             };
         }
 
